@@ -23,6 +23,12 @@ static class Ui
         return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
     }
 
+    // buttons click only on the page that is shown
+    public static void ShowPage(FormMain reader, string page)
+    {
+        Get<Telerik.WinControls.UI.RadPageView>(reader, "radPageViewMain").SelectedTab = Get<Telerik.WinControls.UI.RadPageViewPage>(reader, page);
+    }
+
     public static void Pump(Func<bool> done)
     {
         DateTime end = DateTime.Now.AddSeconds(60);
