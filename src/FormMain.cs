@@ -19,8 +19,8 @@ namespace dummyReader
 {
     public partial class FormMain : Form
     {
-        // url to get curator feed: feed_id, api_key
-        const string URL = "https://api.curator.io/v1/feeds/{0}/posts?api_key={1}";
+        // url to get curator feed, from appSettings in the config file: feed_id, api_key
+        static readonly string URL = System.Configuration.ConfigurationManager.AppSettings["URL"];
 
         // url to get curator sources: api_key
         const string SOURCE_URL = "https://api.curator.io/v1/sources?api_key={0}";
