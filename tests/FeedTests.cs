@@ -11,14 +11,6 @@ using Xunit;
 
 public class FeedTests : IDisposable
 {
-    static readonly string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "feeds");
-
-    static FeedTests()
-    {
-        Directory.CreateDirectory(folder);
-        new StandInServer("http://localhost:8642/", "key", folder).Start();
-    }
-
     public FeedTests()
     {
         Db.Clear();
@@ -43,7 +35,7 @@ public class FeedTests : IDisposable
 
     static void Feed(string id, params object[] posts)
     {
-        File.WriteAllText(Path.Combine(folder, id + ".json"), JsonConvert.SerializeObject(posts));
+        File.WriteAllText(Path.Combine(StandIn.Feeds, id + ".json"), JsonConvert.SerializeObject(posts));
     }
 
     static Instance Saved(string curatorID, string contentGroup = "Global")

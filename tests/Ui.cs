@@ -107,3 +107,18 @@ static class Ui
         }
     }
 }
+
+/*
+ * the feed API and Flow stand-in, started at first use
+ */
+static class StandIn
+{
+    public static readonly string Feeds = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "feeds");
+    public static readonly string Preferences = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "preferences.json");
+
+    static StandIn()
+    {
+        Directory.CreateDirectory(Feeds);
+        new StandInServer("http://localhost:8642/", "key", Feeds, Preferences).Start();
+    }
+}

@@ -1,7 +1,8 @@
-// Stand-in for the feed web API, for runs and tests on this machine: an HttpListener that
-// answers GET /v1/feeds/{id}/posts?api_key=K with {"posts": [...]} from the file {id}.json
-// (a JSON array of posts) in the folder it is given. A wrong API key is refused (401) and an
-// unknown feed is not found (404).
+// Stand-in for the feed web API and the Flow server, for runs and tests on this machine: an
+// HttpListener that answers GET /v1/feeds/{id}/posts?api_key=K with {"posts": [...]} from the
+// file {id}.json (a JSON array of posts) in the folder it is given, where a wrong API key is
+// refused (401) and an unknown feed is not found (404); and GET .../preferences with the JSON
+// of the preferences file it is given.
 using System;
 using System.IO;
 using System.Net;
@@ -12,19 +13,20 @@ using System.Threading;
 public class StandInServer
 {
     readonly HttpListener listener = new HttpListener();
-    readonly string apiKey, feedsFolder;
+    readonly string apiKey, feedsFolder, preferencesFile;
 
-    public StandInServer(string prefix, string apiKey, string feedsFolder)
+    public StandInServer(string prefix, string apiKey, string feedsFolder, string preferencesFile)
     {
         listener.Prefixes.Add(prefix);
         this.apiKey = apiKey;
         this.feedsFolder = feedsFolder;
+        this.preferencesFile = preferencesFile;
     }
 
-    // usage: StandInServer.exe http://localhost:8642/ API_KEY FEEDS_FOLDER
+    // usage: StandInServer.exe http://localhost:8642/ API_KEY FEEDS_FOLDER PREFERENCES_FILE
     static void Main(string[] args)
     {
-        new StandInServer(args[0], args[1], args[2]).Start();
+        new StandInServer(args[0], args[1], args[2], args[3]).Start();
         Console.WriteLine("Serving {0}", args[0]);
         Thread.Sleep(Timeout.Infinite);
     }
@@ -47,7 +49,11 @@ public class StandInServer
         string body;
         Match feed = Regex.Match(context.Request.Url.AbsolutePath, "^/v1/feeds/([^/]+)/posts$");
         string feedFile = Path.Combine(feedsFolder, feed.Groups[1].Value + ".json");
-        if (!feed.Success)
+        if (context.Request.Url.AbsolutePath.EndsWith("/preferences"))
+        {
+            body = File.ReadAllText(preferencesFile);
+        }
+        else if (!feed.Success)
         {
             status = 404;
             body = "{\"error\": \"not found\"}";
