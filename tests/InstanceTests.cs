@@ -42,6 +42,7 @@ public class InstanceTests : System.IDisposable
         Ui.Get<ToolStripMenuItem>(main, "newInstanceToolStripMenuItem").PerformClick();
 
         Assert.Equal(2, Ui.Readers().Count);
+        Assert.Equal("Reader", Ui.Loaded(Ui.Readers()[1]).Text);
     }
 
     [Fact]
