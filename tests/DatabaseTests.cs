@@ -73,7 +73,7 @@ public class DatabaseTests : IDisposable
 
         agentStatus.HeartBeat(true, "Datafeed Active", 15);
 
-        Assert.Contains("Probe: heartbeat failed", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt")));
+        Assert.Contains("Probe: heartbeat failed", File.ReadAllText(Ui.ErrorLogFile));
     }
 
     [Fact]

@@ -140,7 +140,7 @@ public class FeedTests : IDisposable
         Assert.Equal("a:1", Rows("News"));
         Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT ok FROM agent_status")));
         Assert.Contains("One: The remote server returned an error: (404) Not Found",
-            File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt")));
+            File.ReadAllText(Ui.ErrorLogFile));
 
         Ui.Get<TextBox>(reader, "textBoxApiKey").Text = "wrong";
         Feed("f4", Post("b"));

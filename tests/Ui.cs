@@ -17,6 +17,7 @@ using Xunit;
 static class Ui
 {
     public static readonly string InstancesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "instances.json");
+    public static readonly string ErrorLogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
 
     public static T Get<T>(object form, string field)
     {
