@@ -633,6 +633,7 @@ namespace dummyReader
             DBInit();
             if (DBConnect() == false)
             {
+                errMsg = "Could not connect to database.";
                 return;
             }
 

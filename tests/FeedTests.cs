@@ -146,5 +146,10 @@ public class FeedTests : IDisposable
         Feed("f4", Post("b"));
         Assert.Contains("(401) Unauthorized", ReadNow(reader));
         Assert.Equal("a:1", Rows("News"));
+
+        // the database is no longer reachable when the read starts
+        typeof(FormMain).GetField("MySQLPassword", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reader, "wrong");
+        Assert.Contains("Could not connect to database.", ReadNow(reader));
+        Assert.Equal("Could not connect to database.", Db.Scalar("SELECT status FROM agent_status"));
     }
 }
