@@ -255,8 +255,8 @@ namespace dummyReader
             curatorID = string.Empty;
             for (int i = 0; i < gridCuratorIDs.Rows.Count; i++)
             {
-                string topic = ((string)gridCuratorIDs.Rows[i].Cells[0].Value).Trim();
-                string feedID = ((string)gridCuratorIDs.Rows[i].Cells[1].Value).Trim();
+                string topic = Convert.ToString(gridCuratorIDs.Rows[i].Cells[0].Value).Trim();
+                string feedID = Convert.ToString(gridCuratorIDs.Rows[i].Cells[1].Value).Trim();
 
                 string row = string.Format("{0}~{1}", topic, feedID);
                 if (row.Length > 0)
@@ -578,8 +578,8 @@ namespace dummyReader
                 for (int i = 0; i < gridCuratorIDs.Rows.Count; i++)
                 {
                     CuratorFeed curatorFeed = new CuratorFeed();
-                    curatorFeed.topic = ((string)gridCuratorIDs.Rows[i].Cells[0].Value).Trim();
-                    curatorFeed.id = ((string)gridCuratorIDs.Rows[i].Cells[1].Value).Trim();
+                    curatorFeed.topic = Convert.ToString(gridCuratorIDs.Rows[i].Cells[0].Value).Trim();
+                    curatorFeed.id = Convert.ToString(gridCuratorIDs.Rows[i].Cells[1].Value).Trim();
                     curatorFeeds.Add(curatorFeed);
                 }
                 bgWorkerDatafeed.RunWorkerAsync(curatorFeeds);

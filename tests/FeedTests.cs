@@ -74,6 +74,8 @@ public class FeedTests : IDisposable
         Feed("f1", Post("a"), Post("b", images: 2), Post("c", video: true));
         Ui.Start(Saved("News~f1|Skipped~"));
         FormMain reader = Ui.Readers().Single();
+        // a row typed with its feed id cell left empty
+        Ui.Get<RadGridView>(reader, "gridCuratorIDs").Rows.Add("Sport", null);
 
         Assert.Contains("Feed read successfully.", ReadNow(reader));
         Assert.Equal("a:4,b-1:3,b-2:2,c:1", Rows("News"));
@@ -81,7 +83,7 @@ public class FeedTests : IDisposable
         Assert.Equal("2", Tag("b-2", "width"));
         Assert.Equal("number", Db.Scalar("SELECT type FROM custom_tag WHERE `key` = 'height' LIMIT 1"));
         Assert.Equal("video", Tag("c", "posttype"));
-        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM custom_topic WHERE name = 'Skipped'"));
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM custom_topic WHERE name IN ('Skipped', 'Sport')"));
 
         Feed("f1", Post("c", video: true), Post("a"));
         Ui.Get<TextBox>(reader, "textBoxStatus").Text = "";

@@ -91,11 +91,11 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// An empty cell reads as "".
+        /// An empty cell reads as null.
         /// </summary>
         public object Value
         {
-            get { return cell.Value ?? string.Empty; }
+            get { return cell.Value; }
         }
     }
 }
