@@ -502,9 +502,12 @@ namespace dummyReader
                     while (reader.Read())
                     {
                         string name = reader.GetString(1);
-                        // A repeated hub_name makes Dictionary.Add throw.
-                        contentGroups.Add(name, reader.GetInt32(0));
-                        comboBoxContentGroup.Items.Add(name);
+                        // If two hubs share a name, only the first is listed.
+                        if (contentGroups.ContainsKey(name) == false)
+                        {
+                            contentGroups.Add(name, reader.GetInt32(0));
+                            comboBoxContentGroup.Items.Add(name);
+                        }
                     }
                 }
                 reader.Close();
