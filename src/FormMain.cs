@@ -802,8 +802,8 @@ namespace dummyReader
                     // update the database
                     var customIDs = new Dictionary<string, CustomRecord>();
                     int topicID = SetTopicID(topic, out customIDs);
-                    // topicID 0 means the topic lookup or insert failed. The feed is skipped and
-                    // its rows are left unchanged.
+                    // topicID 0 means the topic lookup or insert, or the query of its rows, failed.
+                    // The feed is skipped and its rows are left unchanged.
                     if (topicID == 0)
                     {
                         // must have topics to write
@@ -1138,6 +1138,8 @@ namespace dummyReader
             }
             catch (Exception er)
             {
+                // Without the topic's rows no post can be matched, so the feed is skipped.
+                topicID = 0;
                 errMsg = er.Message;
                 ErrorLog.Log(errMsg);
             }
