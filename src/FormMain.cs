@@ -979,6 +979,7 @@ namespace dummyReader
             if (textBoxFlowURL.Text.Length == 0)
             {
                 MessageBox.Show("Please enter a Flow URL");
+                Cursor = Cursors.Default;
                 return;
             }
 
