@@ -259,7 +259,7 @@ namespace dummyReader
                 string feedID = Convert.ToString(gridCuratorIDs.Rows[i].Cells[1].Value).Trim();
 
                 string row = string.Format("{0}~{1}", topic, feedID);
-                if (row.Length > 0)
+                if (topic.Length > 0 || feedID.Length > 0)
                 {
                     curatorID += "|" + row;
                 }
