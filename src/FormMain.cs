@@ -694,12 +694,12 @@ namespace dummyReader
                         continue;
                     }
 
-                    List<Curator> curatorFeeds2 = new List<Curator>();
+                    List<Curator> curations = new List<Curator>();
                     using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(string.Format(URL, id, apiKey)).GetResponse())
                     using (Stream stream = response.GetResponseStream())
                     using (StreamReader streamReader = new StreamReader(stream))
                     {
-                        // fill curatorFeeds2 with the data
+                        // fill curations with the data
                         JObject jsonObject = JObject.Parse(streamReader.ReadToEnd());
                         foreach (JObject curatorFeed in jsonObject["posts"])
                         {
@@ -753,7 +753,7 @@ namespace dummyReader
                                     curation.width = (int)curatorFeed["image_width"];
                                     curation.height = (int)curatorFeed["image_height"];
                                     curation.posttype = "image";
-                                    curatorFeeds2.Add(curation);
+                                    curations.Add(curation);
                                 }
                                 else
                                 {
@@ -778,7 +778,7 @@ namespace dummyReader
                                         curationImage.width = (int)curatorImage["width"];
                                         curationImage.height = (int)curatorImage["height"];
                                         curationImage.posttype = "image";
-                                        curatorFeeds2.Add(curationImage);
+                                        curations.Add(curationImage);
                                         ix++;
                                     }
                                 }
@@ -789,11 +789,11 @@ namespace dummyReader
                                 curation.width = (int)curatorFeed["video_width"];
                                 curation.height = (int)curatorFeed["video_height"];
                                 curation.posttype = "video";
-                                curatorFeeds2.Add(curation);
+                                curations.Add(curation);
                             }
                             else
                             {
-                                curatorFeeds2.Add(curation);
+                                curations.Add(curation);
 
                             }
                         }
@@ -811,8 +811,8 @@ namespace dummyReader
                     }
                     // Priority follows feed order. With 5 posts kept, the first gets 5 and the
                     // last gets 1, so the first post in the feed ranks highest.
-                    int priority = curatorFeeds2.Count;
-                    foreach (var curatorFeed in curatorFeeds2)
+                    int priority = curations.Count;
+                    foreach (var curation in curations)
                     {
                         try
                         {
@@ -820,7 +820,7 @@ namespace dummyReader
                             // Stored rows are matched by datafeedChar, which holds the post id or
                             // the per-image id. A match is flagged keep so the trim below spares
                             // it.
-                            if (customIDs.TryGetValue(curatorFeed.id, out existingRecord) == true)
+                            if (customIDs.TryGetValue(curation.id, out existingRecord) == true)
                             {
                                 // record exists
                                 existingRecord.keep = true;
@@ -842,7 +842,7 @@ namespace dummyReader
                                 // statement, such as @name from the topic lookup, are cleared
                                 // first.
                                 dbCommand.Parameters.Clear();
-                                dbCommand.Parameters.AddWithValue("@datafeedChar", curatorFeed.id ?? string.Empty);
+                                dbCommand.Parameters.AddWithValue("@datafeedChar", curation.id ?? string.Empty);
                                 dbCommand.ExecuteNonQuery();
                                 // Each new post gets one custom row plus ten custom_tag rows keyed
                                 // by this id. Width and height are typed as number, and everything
@@ -850,16 +850,16 @@ namespace dummyReader
                                 int customID = (int)dbCommand.LastInsertedId;
                                 foreach (var keyValue in new Dictionary<string, string>
                                 {
-                                    {  "network", curatorFeed.network },
-                                    {  "post", curatorFeed.post },
-                                    {  "account", curatorFeed.account },
-                                    {  "name", curatorFeed.name },
-                                    {  "avatar", curatorFeed.avatar },
-                                    {  "posttype", curatorFeed.posttype },
-                                    {  "thumbnail", curatorFeed.thumbnail },
-                                    {  "media", curatorFeed.media },
-                                    {  "width", curatorFeed.width.ToString() },
-                                    {  "height", curatorFeed.height.ToString() },
+                                    {  "network", curation.network },
+                                    {  "post", curation.post },
+                                    {  "account", curation.account },
+                                    {  "name", curation.name },
+                                    {  "avatar", curation.avatar },
+                                    {  "posttype", curation.posttype },
+                                    {  "thumbnail", curation.thumbnail },
+                                    {  "media", curation.media },
+                                    {  "width", curation.width.ToString() },
+                                    {  "height", curation.height.ToString() },
                                 })
                                 {
                                     string type = "text";
