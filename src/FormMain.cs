@@ -800,7 +800,7 @@ namespace dummyReader
                     }
 
                     // update the database
-                    var customIDs = new Dictionary<string, CustomRecord>();
+                    Dictionary<string, CustomRecord> customIDs;
                     int topicID = SetTopicID(topic, out customIDs);
                     // topicID 0 means the topic lookup or insert, or the query of its rows, failed.
                     // The feed is skipped and its rows are left unchanged.
@@ -1214,7 +1214,7 @@ namespace dummyReader
             }
             else
             {
-                hubClause = string.Format(" AND hubID IS NULL", hubID);
+                hubClause = " AND hubID IS NULL";
             }
         }
 
